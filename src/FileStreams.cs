@@ -37,11 +37,10 @@ namespace Voclib {
 					default: TextFileReader = new StreamReader(frmCmd); break;
 				}// end of switch
 				sFileLine = TextFileReader.ReadLine();
-				listVstupu.Add(sFileLine);
 				while(sFileLine!=null)
 				{
-					sFileLine = TextFileReader.ReadLine();
 					listVstupu.Add(sFileLine);
+					sFileLine = TextFileReader.ReadLine();
 				}// end of while loop
 				frmCmd.Close();
 				TextFileReader.Close();
@@ -229,9 +228,8 @@ namespace Voclib {
 
 
 				int nIndex = 0;
-				String temp = soubor.ReadLine();
+				String temp = "";
 				KeyValuePair<String, int> kvp;
-				nIndex++;
 				while(temp != null) {
 					temp = soubor.ReadLine();
 					if(temp != null) {
