@@ -1,0 +1,22 @@
+using System.Threading;
+using Voclib;
+using Xunit;
+
+namespace Voclib.Tests {
+	public class TimeClassTests {
+		TimeClass time = new TimeClass();
+
+		[Fact]
+		public void J11_ZeroStartsAMeasurementAndTheNextCallGivesMilliseconds() {
+			Assert.Equal(0,time.dateRozdilFC(0));
+			Thread.Sleep(200);
+			int nRozdil = time.dateRozdilFC(1);
+			Assert.InRange(nRozdil,150,5000);
+		}
+
+		[Fact]
+		public void J12_FormatsMillisecondsAsHoursMinutesSeconds() {
+			Assert.Equal("1:2:5 ",time.tisicinyDoCasovehoFormatuFC(3725400));
+		}
+	}
+}
