@@ -342,7 +342,7 @@ namespace Voclib {
 				// The list is cleared first. After a failure it holds only what was read before
 				// the error, and the method returns false.
 				_listLessonContentStSt.Clear();
-				fs = new System.IO.FileStream(sPath,System.IO.FileMode.Open);
+				fs = new System.IO.FileStream(sPath,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 
 				System.IO.TextReader soubor = new System.IO.StreamReader(fs,System.Text.Encoding.UTF8);
 
@@ -399,7 +399,7 @@ namespace Voclib {
 			try
 			{
 				_listArrLessonContent.Clear();
-				fs = new System.IO.FileStream(sPath,System.IO.FileMode.Open);
+				fs = new System.IO.FileStream(sPath,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 
 				System.IO.TextReader soubor = new System.IO.StreamReader(fs,System.Text.Encoding.UTF8);
 				String temp,sHelp;

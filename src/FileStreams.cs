@@ -24,7 +24,7 @@ namespace Voclib {
 			List<String> listVstupu = new List<String>();
 			try
 			{
-				FileStream frmCmd = new FileStream(sFilePath,FileMode.Open);
+				FileStream frmCmd = new FileStream(sFilePath,FileMode.Open,FileAccess.Read);
 				StreamReader TextFileReader = null;
 				// nUTF picks the encoding: 7, 8, 16 (UTF-16 little endian) or 32. Any other value
 				// uses the reader's default, UTF-8 with byte order mark detection.
@@ -64,9 +64,10 @@ namespace Voclib {
 			String sFileLine;
 			List<KeyValuePair<String,String>> listFile = new List<KeyValuePair<String,String>>();
 			KeyValuePair<String,String> kvp;
+			FileStream frmCmd = null;
 			try
 			{
-				FileStream frmCmd = new FileStream(sFilePath,FileMode.Open);
+				frmCmd = new FileStream(sFilePath,FileMode.Open,FileAccess.Read);
 				StreamReader TextFileReader = null;
 				// Same nUTF mapping as in ReadTextFileLineByLineToListSt.
 				switch (nUTF)
@@ -111,6 +112,8 @@ namespace Voclib {
 				// Any failure ends reading and returns the pairs gathered so far. An empty file
 				// also lands here, because its first line is null and Split throws. So an empty
 				// list can mean either case.
+				if(frmCmd != null)
+					frmCmd.Close();
 				String sPomoc=ex.ToString();
 				int nIndexOfSpace=sPomoc.IndexOf('\n');
 				if(nIndexOfSpace!=-1)
@@ -139,7 +142,10 @@ namespace Voclib {
 			do {
 				Console.Write(": ");
 				sRead = Console.ReadLine();
-				// Only the exact, case-sensitive word "stop" ends input, and it is not written.
+				if(sRead == null)
+					break;
+				// Only the exact, case-sensitive word "stop", or the end of the console input, ends
+				// input, and "stop" is not written.
 				// Every other line gets a CRLF.
 				if(sRead != "stop") {
 					sRead += "\r\n";
@@ -220,7 +226,7 @@ namespace Voclib {
 			List<KeyValuePair<String, int>> list = new List<KeyValuePair<String, int>>();
 			try
 			{
-				System.IO.FileStream fs = new System.IO.FileStream(lPath,System.IO.FileMode.Open);
+				System.IO.FileStream fs = new System.IO.FileStream(lPath,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 
 				System.Text.Encoding enkodovani = System.Text.Encoding.UTF8;
 

@@ -10,7 +10,7 @@ namespace Voclib {
 		/// Proměné nDateNowMili - nyní se ukládá čas v milisekudách
 		/// nDateMax - maximalní čas zatím neslouží k pžišté žádné potřebě
 		/// </summary>
-		static int nDateNowMili = 0;
+		static long nDateNowMili = 0;
 
 		static int nDateMax = 0;
 
@@ -30,11 +30,10 @@ namespace Voclib {
 				DateTime dNow = new DateTime();
 				dNow = DateTime.Now;
 
-				// Milliseconds since the start of the current hour, from 0 to 3,599,999. At
-				// 12:34:56.789 it is 34*60000 + 56*1000 + 789 = 2,096,789.
-				int nMili = dNow.Minute * 60 * 1000 + dNow.Second * 1000 + dNow.Millisecond;
+				// Milliseconds since 1 January of the year 1, so a measurement may cross the hour.
+				long nMili = dNow.Ticks / TimeSpan.TicksPerMillisecond;
 
-				int nRozdil = nMili - nDateNowMili;
+				int nRozdil = (int)(nMili - nDateNowMili);
 				// A stored 0 means there is no previous reading, so the call only records the time
 				// and returns 0.
 				if(nDateNowMili == 0) {
@@ -68,7 +67,7 @@ namespace Voclib {
 
 				nSec = nTisicinySecundy % 60;
 				nMin = (nTisicinySecundy / 60) % 60;
-				nHour = ((nTisicinySecundy / 60) / 60) % 60;
+				nHour = (nTisicinySecundy / 60) / 60;
 
 				return String.Format("{0}:{1}:{2} ",nHour,nMin,nSec);
 

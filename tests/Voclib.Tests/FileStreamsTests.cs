@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Voclib;
 using Xunit;
 
@@ -38,14 +39,19 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J8_WritesConsoleLinesUntilStop() {
+		public void J8_WritesConsoleLinesUntilStopOrTheEndOfInput() {
 			String sPath = sDir + "typed.txt";
+			String sEndPath = sDir + "ended.txt";
 			TextReader trIn = Console.In;
 			TextWriter twOut = Console.Out;
 			try {
 				Console.SetIn(new StringReader("one\ntwo\nstop\nthree\n"));
 				Console.SetOut(new StringWriter());
 				FileStreams.OpenAFileUsingStreamWriter(sPath);
+				Console.SetIn(new StringReader("four\n"));
+				Thread thread = new Thread(() => FileStreams.OpenAFileUsingStreamWriter(sEndPath)) { IsBackground = true };
+				thread.Start();
+				Assert.True(thread.Join(5000));
 			}
 			finally {
 				Console.SetIn(trIn);
@@ -53,6 +59,7 @@ namespace Voclib.Tests {
 			}
 
 			Assert.Equal("one\r\ntwo\r\n",File.ReadAllText(sPath));
+			Assert.Equal("four\r\n",File.ReadAllText(sEndPath));
 		}
 
 		[Fact]
