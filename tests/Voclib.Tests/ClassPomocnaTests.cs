@@ -13,7 +13,7 @@ namespace Voclib.Tests {
 		ClassPomocna clPomocna = new ClassPomocna();
 
 		[Fact]
-		public void J1_LoadsPairsWithEveryPairingAndSkipsOtherLines() {
+		public void LoadsPairsWithEveryPairingAndSkipsOtherLines() {
 			String sPath = WriteFile("lekce.txt","#comment\n\ndog ; hound\tpes;čokl\tnote\nno tab here\ncat\tkočka\n");
 
 			Assert.True(ClassPomocna.NacteniLekceDoListuFC(sPath));
@@ -29,7 +29,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J1_MissingFileGivesFalseAndKeepsLessonState() {
+		public void MissingFileGivesFalseAndKeepsLessonState() {
 			clPomocna.boolJeNovaLekceGS = false;
 			clPomocna.nastavCestuKlekciGS = "previous";
 
@@ -40,7 +40,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J3_LoadsOneLessonOfADataFile() {
+		public void LoadsOneLessonOfADataFile() {
 			String sPath = WriteFile("data.txt",sDataFile);
 
 			Assert.True(ClassPomocna.NacteniLekceDoListuNewFC(sPath,"#Lesson 1"));
@@ -51,7 +51,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J3_UnknownHeaderGivesEmptyLessonAndMissingFileGivesFalse() {
+		public void UnknownHeaderGivesEmptyLessonAndMissingFileGivesFalse() {
 			String sPath = WriteFile("data.txt",sDataFile);
 			ClassPomocna.NacteniLekceDoListuNewFC(sPath,"#Lesson 1");
 
@@ -62,7 +62,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J4_ShuffleAppendsAPermutation() {
+		public void ShuffleAppendsAPermutation() {
 			clPomocna.nastavListShuffleGS = new List<int> { 99 };
 
 			ClassPomocna.shuffleFC(10);
@@ -72,7 +72,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J5_SavesSettingsInOrderAsUtf8WithBom() {
+		public void SavesSettingsInOrderAsUtf8WithBom() {
 			clPomocna.nastavLangSettMenuGS = "cs";
 			clPomocna.nastavCasNaOdpovedvPreferencesGS = 5000;
 			clPomocna.pocetOtazekNaLekciGS = 10;

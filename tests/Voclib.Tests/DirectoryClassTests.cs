@@ -7,7 +7,7 @@ using Xunit;
 namespace Voclib.Tests {
 	public class DirectoryClassTests : TempFolderTest {
 		[Fact]
-		public void J10_CreatesAFolderAndListsOnlyItsFiles() {
+		public void CreatesAFolderAndListsOnlyItsFiles() {
 			String sFolder = sDir + "lekce";
 			DirectoryClass.CreateDir(sFolder + Path.DirectorySeparatorChar + "sub");
 			File.WriteAllText(sFolder + Path.DirectorySeparatorChar + "a.txt","");

@@ -10,7 +10,7 @@ using Xunit;
 namespace Voclib.Tests {
 	public class FileStreamsTests : TempFolderTest {
 		[Fact]
-		public void J2_ListsEveryLessonHeaderWithItsLineIndex() {
+		public void ListsEveryLessonHeaderWithItsLineIndex() {
 			String sPath = WriteFile("data.txt","#Lesson 1\ndog\tpes\ncat\tkočka\n\n#Lesson 2\nhouse\tdům\n");
 
 			Assert.Equal(new[] {
@@ -19,7 +19,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J6_ReadsLinesInTheChosenEncoding() {
+		public void ReadsLinesInTheChosenEncoding() {
 			String sPath = sDir + "utf16.txt";
 			File.WriteAllLines(sPath,new[] { "žluťoučký","kůň" },Encoding.Unicode);
 
@@ -29,7 +29,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J7_ReadsPairsAndSkipsLinesWithOtherFieldCounts() {
+		public void ReadsPairsAndSkipsLinesWithOtherFieldCounts() {
 			String sPath = WriteFile("pairs.txt","a=1\nb=2=3\nc=4\nno separator\n");
 
 			Assert.Equal(new[] {
@@ -39,7 +39,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J8_WritesConsoleLinesUntilStopOrTheEndOfInput() {
+		public void WritesConsoleLinesUntilStopOrTheEndOfInput() {
 			String sPath = sDir + "typed.txt";
 			String sEndPath = sDir + "ended.txt";
 			TextReader trIn = Console.In;
@@ -63,7 +63,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J9_WritesLinesWithoutAndWithBom() {
+		public void WritesLinesWithoutAndWithBom() {
 			List<String> list = new List<String> { "dog","kůň" };
 			String sAnsi = sDir + "ansi.txt";
 			String sUtf8 = sDir + "utf8.txt";

@@ -7,7 +7,7 @@ namespace Voclib.Tests {
 		TimeClass time = new TimeClass();
 
 		[Fact]
-		public void J11_ZeroStartsAMeasurementAndTheNextCallGivesMilliseconds() {
+		public void ZeroStartsAMeasurementAndTheNextCallGivesMilliseconds() {
 			Assert.Equal(0,time.dateRozdilFC(0));
 			Thread.Sleep(200);
 			int nRozdil = time.dateRozdilFC(1);
@@ -15,7 +15,7 @@ namespace Voclib.Tests {
 		}
 
 		[Fact]
-		public void J12_FormatsMillisecondsAsHoursMinutesSeconds() {
+		public void FormatsMillisecondsAsHoursMinutesSeconds() {
 			Assert.Equal("1:2:5 ",time.tisicinyDoCasovehoFormatuFC(3725400));
 		}
 	}
