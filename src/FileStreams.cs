@@ -24,17 +24,17 @@ namespace Voclib {
 			List<String> listVstupu = new List<String>();
 			try
 			{
-				FileStream frmCmd = new FileStream(sFilePath,FileMode.Open,FileAccess.Read);
+				FileStream fs = new FileStream(sFilePath,FileMode.Open,FileAccess.Read);
 				StreamReader TextFileReader = null;
 				// nUTF picks the encoding: 7, 8, 16 (UTF-16 little endian) or 32. Any other value
 				// uses the reader's default, UTF-8 with byte order mark detection.
 				switch (nUTF)
 				{
-					case 7: TextFileReader = new StreamReader(frmCmd, System.Text.Encoding.UTF7); break;
-					case 8: TextFileReader = new StreamReader(frmCmd, System.Text.Encoding.UTF8); break;
-					case 16: TextFileReader = new StreamReader(frmCmd, System.Text.Encoding.Unicode); break;
-					case 32: TextFileReader = new StreamReader(frmCmd, System.Text.Encoding.UTF32); break;
-					default: TextFileReader = new StreamReader(frmCmd); break;
+					case 7: TextFileReader = new StreamReader(fs, System.Text.Encoding.UTF7); break;
+					case 8: TextFileReader = new StreamReader(fs, System.Text.Encoding.UTF8); break;
+					case 16: TextFileReader = new StreamReader(fs, System.Text.Encoding.Unicode); break;
+					case 32: TextFileReader = new StreamReader(fs, System.Text.Encoding.UTF32); break;
+					default: TextFileReader = new StreamReader(fs); break;
 				}// end of switch
 				sFileLine = TextFileReader.ReadLine();
 				while(sFileLine!=null)
@@ -42,7 +42,7 @@ namespace Voclib {
 					listVstupu.Add(sFileLine);
 					sFileLine = TextFileReader.ReadLine();
 				}// end of while loop
-				frmCmd.Close();
+				fs.Close();
 				TextFileReader.Close();
 			} // end of try block
 			catch(IOException)
@@ -64,19 +64,19 @@ namespace Voclib {
 			String sFileLine;
 			List<KeyValuePair<String,String>> listFile = new List<KeyValuePair<String,String>>();
 			KeyValuePair<String,String> kvp;
-			FileStream frmCmd = null;
+			FileStream fs = null;
 			try
 			{
-				frmCmd = new FileStream(sFilePath,FileMode.Open,FileAccess.Read);
+				fs = new FileStream(sFilePath,FileMode.Open,FileAccess.Read);
 				StreamReader TextFileReader = null;
 				// Same nUTF mapping as in ReadTextFileLineByLineToListSt.
 				switch (nUTF)
 				{
-					case 7: TextFileReader = new StreamReader(frmCmd, System.Text.Encoding.UTF7); break;
-					case 8: TextFileReader = new StreamReader(frmCmd, System.Text.Encoding.UTF8); break;
-					case 16: TextFileReader = new StreamReader(frmCmd, System.Text.Encoding.Unicode); break;
-					case 32: TextFileReader = new StreamReader(frmCmd, System.Text.Encoding.UTF32); break;
-					default: TextFileReader = new StreamReader(frmCmd); break;
+					case 7: TextFileReader = new StreamReader(fs, System.Text.Encoding.UTF7); break;
+					case 8: TextFileReader = new StreamReader(fs, System.Text.Encoding.UTF8); break;
+					case 16: TextFileReader = new StreamReader(fs, System.Text.Encoding.Unicode); break;
+					case 32: TextFileReader = new StreamReader(fs, System.Text.Encoding.UTF32); break;
+					default: TextFileReader = new StreamReader(fs); break;
 				}// end of switch
 
 				sFileLine = TextFileReader.ReadLine();
@@ -103,7 +103,7 @@ namespace Voclib {
 					}
 				}// end of while loop
 
-				frmCmd.Close();
+				fs.Close();
 				TextFileReader.Close();
 			} // end of try block
 
@@ -112,8 +112,8 @@ namespace Voclib {
 				// Any failure ends reading and returns the pairs gathered so far. An empty file
 				// also lands here, because its first line is null and Split throws. So an empty
 				// list can mean either case.
-				if(frmCmd != null)
-					frmCmd.Close();
+				if(fs != null)
+					fs.Close();
 				String sPomoc=ex.ToString();
 				int nIndexOfSpace=sPomoc.IndexOf('\n');
 				if(nIndexOfSpace!=-1)
