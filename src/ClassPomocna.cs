@@ -402,7 +402,7 @@ namespace Voclib {
 				fs = new System.IO.FileStream(sPath,System.IO.FileMode.Open,System.IO.FileAccess.Read);
 
 				System.IO.TextReader soubor = new System.IO.StreamReader(fs,System.Text.Encoding.UTF8);
-				String temp,sHelp;
+				String temp;
 				// Skips to the line equal to sIndexLekce, which must match exactly, including case
 				// and whitespace. If no line matches, the file is used up and the method returns
 				// true with an empty list.
@@ -414,8 +414,7 @@ namespace Voclib {
 						// The next '#' line starts another section, so it ends this one.
 						if(temp[0].Equals('#'))
 							break;
-						sHelp = temp;
-						String[] words = sHelp.Split('\t');
+						String[] words = temp.Split('\t');
 						if(words.Length>1) {
 							String[] firstWords = words[0].Split(';');
 							String[] secondWords = words[1].Split(';');
@@ -472,16 +471,9 @@ namespace Voclib {
 		/// <param name="nPocetKaret"></param>
 		public static void shuffleFC(int nPocetKaret) {
 			// A negative nPocetKaret makes the array allocation throw. With 0, nothing is added.
-			int[] values = new int[nPocetKaret];
-			int i = 0;
-			while(i < nPocetKaret) {
-				values[i] = i;
-				i++;
-			}
-
 			int[] shuffled = new int[nPocetKaret];
 			bool[] used = new bool[nPocetKaret];
-			i = 0;
+			int i = 0;
 			while(i < nPocetKaret) {
 				used[i] = false;
 				i++;
@@ -500,12 +492,11 @@ namespace Voclib {
 				}
 			}
 
-			values = shuffled;
 			i = 0;
 			while(i < nPocetKaret) {
 				// Results are appended to _listShuffle without clearing it. If it is not cleared
 				// before a new round, the orders pile up.
-				_listShuffle.Add(values[i]);
+				_listShuffle.Add(shuffled[i]);
 				i++;
 			}
 		}

@@ -107,17 +107,13 @@ namespace Voclib {
 				TextFileReader.Close();
 			} // end of try block
 
-			catch (Exception ex)
+			catch (Exception)
 			{
 				// Any failure ends reading and returns the pairs gathered so far. An empty file
 				// also lands here, because its first line is null and Split throws. So an empty
 				// list can mean either case.
 				if(fs != null)
 					fs.Close();
-				String sPomoc=ex.ToString();
-				int nIndexOfSpace=sPomoc.IndexOf('\n');
-				if(nIndexOfSpace!=-1)
-					return listFile;
 			}
 
 			return listFile;

@@ -27,8 +27,7 @@ namespace Voclib {
 				// returns 0.
 				if(nTime == 0)
 					nDateNowMili = 0;
-				DateTime dNow = new DateTime();
-				dNow = DateTime.Now;
+				DateTime dNow = DateTime.Now;
 
 				// Milliseconds since 1 January of the year 1, so a measurement may cross the hour.
 				long nMili = dNow.Ticks / TimeSpan.TicksPerMillisecond;
