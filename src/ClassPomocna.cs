@@ -383,8 +383,6 @@ namespace Voclib {
 					fs.Close();
 				return false;
 			}
-			finally {
-			}
 		}
 
 		/// <summary>
@@ -460,8 +458,6 @@ namespace Voclib {
 				if(fs != null)
 					fs.Close();
 				return false;
-			}
-			finally {
 			}
 		}
 
